@@ -32,11 +32,13 @@ namespace ServiceWD {
 
                 var doscan = querydb.Split('|').ToList();
 
-                // One failing Start ends this tick for the remaining names, because the catch
-                // wraps the whole loop.
                 doscan.ForEach(service => {
-                    var scan = new CheckService();
-                    scan.Run(service);
+                    try {
+                        var scan = new CheckService();
+                        scan.Run(service);
+                    }
+                    catch (Exception) {
+                    }
                 });
             }
             catch (Exception) {
