@@ -18,7 +18,7 @@ namespace ServiceWD
                     string processName = System.Reflection.Assembly.GetExecutingAssembly().Location;
                     // InstallUtil is started from a fixed path, and the return does not wait for
                     // it or check its result.
-                    System.Diagnostics.ProcessStartInfo startInfo = new System.Diagnostics.ProcessStartInfo(@"C:\windows\Microsoft.NET\Framework\v2.0.50727\InstallUtil.exe", processName);
+                    System.Diagnostics.ProcessStartInfo startInfo = new System.Diagnostics.ProcessStartInfo(@"C:\windows\Microsoft.NET\Framework\v2.0.50727\InstallUtil.exe", "\"" + processName + "\"");
                     startInfo.UseShellExecute = false;
 
                     System.Diagnostics.Process.Start(startInfo);
@@ -30,9 +30,8 @@ namespace ServiceWD
                 if (args[0] == "-uninstall")
                 {
                     string processName = System.Reflection.Assembly.GetExecutingAssembly().Location;
-                    // "/u" tells InstallUtil to uninstall; the path is not quoted, so a path with
-                    // spaces splits into several arguments.
-                    System.Diagnostics.ProcessStartInfo startInfo = new System.Diagnostics.ProcessStartInfo(@"C:\windows\Microsoft.NET\Framework\v2.0.50727\InstallUtil.exe", "/u " + processName);
+                    // "/u" tells InstallUtil to uninstall.
+                    System.Diagnostics.ProcessStartInfo startInfo = new System.Diagnostics.ProcessStartInfo(@"C:\windows\Microsoft.NET\Framework\v2.0.50727\InstallUtil.exe", "/u \"" + processName + "\"");
                     startInfo.UseShellExecute = false;
                     var output = System.Diagnostics.Process.Start(startInfo);
                     System.Environment.Exit(0);
