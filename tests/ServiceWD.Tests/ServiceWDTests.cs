@@ -1,4 +1,8 @@
 using System;
+using System.ComponentModel;
+using System.Configuration.Install;
+using System.Linq;
+using System.ServiceProcess;
 using System.IO;
 using System.Threading;
 using Xunit;
@@ -57,6 +61,18 @@ namespace ServiceWD.Tests
             File.WriteAllLines(Tabella, Servizi);
 
             Assert.Equal(atteso, CheckService.GetServiceStartMode(nome));
+        }
+
+        [Fact]
+        public void InstallUtilFindsAServiceInstallerForTheServiceThatService1RunsAs()
+        {
+            // InstallUtil runs the public Installer types marked RunInstaller(true).
+            var installatori = typeof(Service1).Assembly.GetTypes()
+                .Where(t => t.IsPublic && typeof(Installer).IsAssignableFrom(t)
+                    && t.GetCustomAttributes(typeof(RunInstallerAttribute), false).Cast<RunInstallerAttribute>().Any(a => a.RunInstaller))
+                .SelectMany(t => ((Installer)Activator.CreateInstance(t)).Installers.OfType<ServiceInstaller>());
+
+            Assert.Contains(new Service1().ServiceName, installatori.Select(i => i.ServiceName));
         }
     }
 }
