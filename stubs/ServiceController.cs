@@ -32,9 +32,9 @@ namespace System.ServiceProcess
         public void Start()
         {
             this.Status = ServiceControllerStatus.Running;
-            File.WriteAllLines(Tabella, Righe().Select(riga => riga[0] == this.ServiceName
-                ? string.Join("\t", new[] { riga[0], this.Status.ToString(), riga[2] })
-                : string.Join("\t", riga)).ToArray());
+            File.WriteAllLines(Tabella, File.ReadAllLines(Tabella).Select(riga => riga.Split('\t')[0] == this.ServiceName
+                ? string.Join("\t", new[] { this.ServiceName, this.Status.ToString(), riga.Split('\t')[2] })
+                : riga).ToArray());
         }
     }
 }
