@@ -9,6 +9,7 @@ namespace ServiceWD {
 
     public class Service1 : ServiceBase {
         private IContainer components = null;
+        private System.Timers.Timer checkTimer;
 
         public Service1() {
             this.InitializeComponent();
@@ -16,9 +17,8 @@ namespace ServiceWD {
 
         protected override void OnStart(String[] args) {
 
-            // The timer is held only by this local, and the first check runs a full minute after
-            // start.
-            var checkTimer = new System.Timers.Timer();
+            // The first check runs a full minute after start.
+            this.checkTimer = new System.Timers.Timer();
             checkTimer.Interval = 60000;
             checkTimer.Elapsed += MyTimer_Elapsed;
             checkTimer.Enabled = true;
