@@ -22,8 +22,7 @@ namespace ServiceWD
 
             try
             {
-                ManagementObjectCollection svcCollection = searcher.Get();
-
+                using (ManagementObjectCollection svcCollection = searcher.Get())
                 // Only the first match is read; "Auto" maps to "Automatic" and any other mode,
                 // including Disabled, maps to "Manual".
                 foreach (ManagementObject svc in svcCollection)
@@ -35,6 +34,10 @@ namespace ServiceWD
             {
                 // Any WMI failure reports "<null>", which Run treats as not automatic.
                 return "<null>";
+            }
+            finally
+            {
+                searcher.Dispose();
             }
 
             return "<null>";

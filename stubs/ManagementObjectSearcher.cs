@@ -7,7 +7,7 @@ using System.Text.RegularExpressions;
 
 namespace System.Management
 {
-    public class ManagementObjectSearcher
+    public class ManagementObjectSearcher : IDisposable
     {
         private readonly string query;
 
@@ -28,10 +28,18 @@ namespace System.Management
             collection.AddRange(ServiceController.Righe().Where(riga => riga[0] == name).Select(riga => new ManagementObject { riga = riga }));
             return collection;
         }
+
+        // Nothing is held between calls, so there is nothing to release.
+        public void Dispose()
+        {
+        }
     }
 
-    public class ManagementObjectCollection : List<ManagementObject>
+    public class ManagementObjectCollection : List<ManagementObject>, IDisposable
     {
+        public void Dispose()
+        {
+        }
     }
 
     public class ManagementObject
