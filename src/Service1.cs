@@ -28,11 +28,11 @@ namespace ServiceWD {
             try {
                 // A setting such as "A|B" checks A then B; a trailing bar adds an empty name that
                 // matches no service.
-                var querydb = ServiceWD.Properties.Settings.Default.ListaDeiServizi;
+                var listaDeiServizi = ServiceWD.Properties.Settings.Default.ListaDeiServizi;
 
-                var doscan = querydb.Split('|').ToList();
+                var nomiDeiServizi = listaDeiServizi.Split('|').ToList();
 
-                doscan.ForEach(service => {
+                nomiDeiServizi.ForEach(service => {
                     try {
                         var scan = new CheckService();
                         scan.Run(service);
