@@ -33,7 +33,7 @@ namespace ServiceWD
                     // "/u" tells InstallUtil to uninstall.
                     System.Diagnostics.ProcessStartInfo startInfo = new System.Diagnostics.ProcessStartInfo(@"C:\windows\Microsoft.NET\Framework\v2.0.50727\InstallUtil.exe", "/u \"" + processName + "\"");
                     startInfo.UseShellExecute = false;
-                    var output = System.Diagnostics.Process.Start(startInfo);
+                    System.Diagnostics.Process.Start(startInfo);
                     System.Environment.Exit(0);
                 }
             }

@@ -1,5 +1,3 @@
-using System.ServiceProcess;
-
 namespace ServiceWD {
     using System;
     using System.ComponentModel;
